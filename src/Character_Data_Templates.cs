@@ -60,6 +60,11 @@ public struct Ai_DataBase
     public bool Ai_Enter_PlayerView;
 }
 
+[Serializable]
+public struct Arms_Body_Part_Template_Class
+{
+}
+
 /// <summary>
 /// Body data; MOVEMENT_STATS gives the timing, gravity and speed values read by the movement
 /// controller.
@@ -76,7 +81,7 @@ public struct BODY_CONSTRUCTOR
     public Head_Body_Part_Template_Class Head;
     public Face_Body_Part_Template_Class Face;
     public Neck_Body_Part_Template_Class Neck;
-    public Shoulders_Body_Part_Template_Class Shoulders;
+    public Shoulder Shoulders;
     public Arms_Body_Part_Template_Class Arms;
     public Hands_Body_Part_Template_Class Hands;
     public Chest_Body_Part_Template_Class Chest;
@@ -118,6 +123,11 @@ public struct Character_Identity_Template_Class
     public string RACE;
 }
 
+[Serializable]
+public struct Chest_Body_Part_Template_Class
+{
+}
+
 public struct Cosmetic_Equipment_Constructor_Class
 {
     public string NAME;
@@ -126,6 +136,16 @@ public struct Cosmetic_Equipment_Constructor_Class
     public string COLOR;
     public string TIME_ACQUIRED;
     public string AGE;
+}
+
+[Serializable]
+public struct Damage_Resistance_Stats_Template_Class
+{
+}
+
+[Serializable]
+public struct Damage_Type_Stats_Template_Class
+{
 }
 
 /// <summary>
@@ -164,8 +184,8 @@ public struct Face_Body_Part_Template_Class
     public Armor_Equipment_Template_Class Equipment;
     public EYE_BODY_PART Right_Eye;
     public EYE_BODY_PART Left_Eye;
-    public Noses_Body_Part_Template_Class Noses;
-    public Mouth_Body_Part_Template_Class Mouth;
+    public NOSE Noses;
+    public MOUTH Mouth;
 }
 
 [Serializable]
@@ -176,10 +196,20 @@ public struct Feet_Body_Part_Template_Class
 }
 
 [Serializable]
+public struct Foot
+{
+}
+
+[Serializable]
 public struct Game_World_Location_Constructor_Class
 {
     public ENTITY_LOCATION BODY_LOCATION;
     public ENTITY_LOCATION SOUL_LOCATION;
+}
+
+[Serializable]
+public struct Hands_Body_Part_Template_Class
+{
 }
 
 [Serializable]
@@ -238,9 +268,30 @@ public struct INVENTORY
 }
 
 [Serializable]
+public struct Legs_Body_Part_Template_Class
+{
+}
+
+/// <summary>
+/// A living entity's identity: its ID, its name and its character record.
+/// </summary>
+[Serializable]
+public class LivingEntity_DataBaseTemplate
+{
+    public string ID;
+    public string NAME;
+    public CHARACTER_CONSTRUCTOR Character;
+}
+
+[Serializable]
 public struct MOUTH
 {
     public Damage_Type_Stats_Template_Class Damage_Type_Stats;
+}
+
+[Serializable]
+public struct Neck_Body_Part_Template_Class
+{
 }
 
 [Serializable]
@@ -256,4 +307,9 @@ public struct NOSE
 public struct Shoulder
 {
     private Armor_Equipment_Template_Class Armor_Equipment;
+}
+
+[Serializable]
+public struct Wist_Body_Part_Template_Class
+{
 }

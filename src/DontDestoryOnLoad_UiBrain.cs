@@ -1,5 +1,4 @@
 using UnityEngine;
-using NRSAUTH_Player_Status_Presence;
 using _zalleVia_NeverRage;
 
 /// <summary>

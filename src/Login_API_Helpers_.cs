@@ -3,7 +3,6 @@ using MelvoLor;
 using System;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using NRSAUTH_Player_Status_Presence;
 using _zalleVia_NeverRage;
 
 

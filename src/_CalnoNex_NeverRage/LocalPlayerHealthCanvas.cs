@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Cainos.PixelArtPlatformer_Dungeon;
 
 namespace _CalnoNex_NeverRage
 {

@@ -25,7 +25,7 @@ namespace _zalleVia_NeverRage
             {
                 anim.SetBool("isPatroling", true);
 
-                    for (int i = 0; i < NodeContainer._Script.Nodes.Count; i++)
+                    for (int i = 0; i < NodeContainer._Script.Nodes.Length; i++)
                     {
                         TrackPatrol_Node(NodeContainer._Script.Nodes[i].transform);
                     }

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace _CalnoNex_NeverRage
+{
+    /// <summary>
+    /// Marks the loot chest the inventory belongs to.
+    /// </summary>
+    public class LootChestAnimationTrigger : MonoBehaviour
+    {
+    }
+}
