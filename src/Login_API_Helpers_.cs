@@ -312,11 +312,10 @@ public class LoginClient : MonoBehaviour
     /// </summary>
     bool is_Auth_InputField_Requirements_Complete()
     {
-        // Unlike the later checks, this one does not set the alert color, so the message keeps
-        // whatever color was last used.
         if (loginUserName_InputField.text == string.Empty)
         {
             Enable_Register_Menu_Interactability();
+            loginErrorAlert.color = Color.red;
             loginErrorAlert.text = "Please Fill In Your User Name";
             return false;
         }
@@ -460,8 +459,8 @@ public class LoginClient : MonoBehaviour
 
     #region LOGIN MENU BUTTON CLICKED
     /// <summary>
-    /// Validation failure leaves ON_Keyboard_EnterButton_Clicked set, so Enter stays blocked until
-    /// a login error reply resets it.
+    /// ON_Keyboard_EnterButton_Clicked is set only when a request goes out, so Enter stays blocked
+    /// until a login error reply resets it.
     /// </summary>
     public void OnClick_Login()
     {
@@ -469,11 +468,11 @@ public class LoginClient : MonoBehaviour
         {
             return;
         }
-        ON_Keyboard_EnterButton_Clicked = true;
         loginErrorAlert.text = "";
         Disable_Login_Menu_Interactability();
         if (is_Auth_InputField_Requirements_Complete())
         {
+            ON_Keyboard_EnterButton_Clicked = true;
             loginRequestTemplate.userName = loginUserName_InputField.text;
             loginRequestTemplate.userEmail = loginUserEmail_InputField.text;
             loginRequestTemplate.userPassword = loginUserPassword_InputField.text;
@@ -626,8 +625,6 @@ public class LoginClient : MonoBehaviour
         {
             return;
         }
-        // The click counter is never reset to zero here, so after the first confirmation, a later
-        // Return exits on the first click.
         if (inAccoutEmailVerificationMenu && amountOfTimeClicked_ReturnButton_ == 0)
         {
             loginErrorAlert.color = Color.red;
@@ -636,6 +633,7 @@ public class LoginClient : MonoBehaviour
         }
         else if(inAccoutEmailVerificationMenu && amountOfTimeClicked_ReturnButton_ > 0)
         {
+            amountOfTimeClicked_ReturnButton_ = 0;
             inPasswordResetFormMenu = false;
             inAccoutEmailVerificationMenu = false;
             loginErrorAlert.text = " ";
@@ -665,6 +663,7 @@ public class LoginClient : MonoBehaviour
         }
         else if (inPasswordResetFormMenu && amountOfTimeClicked_ReturnButton_ > 0)
         {
+            amountOfTimeClicked_ReturnButton_ = 0;
             inPasswordResetFormMenu = false;
             inAccoutEmailVerificationMenu = false;
             loginErrorAlert.text = " ";

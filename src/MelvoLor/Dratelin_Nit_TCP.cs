@@ -154,7 +154,7 @@ namespace MelvoLor
                 {
                     // Only refused connections use up an attempt. Any other socket error retries
                     // without changing timeOut.
-                    if (e_1.Message.Contains("No connection could be made"))
+                    if (e_1.SocketErrorCode == SocketError.ConnectionRefused)
                     {
                         timeOut -= 1;
                         Debug.Log("[Connection Failed]---[Error]==>" + e_1.Message);
@@ -264,9 +264,9 @@ namespace MelvoLor
                         }
                     }
                 }
-                catch (SocketException e)
+                catch (System.IO.IOException e)
                 {
-                    // After a socket error both the stream and the client are closed, and
+                    // After a read error both the stream and the client are closed, and
                     // StreamMessages is cleared so the tracking thread ends. Nothing here
                     // reconnects.
                     if (stream != null)

@@ -66,9 +66,8 @@ namespace _zalleVia_NeverRage
             runSpeed = thisGlobalUser._Entity.IdentityData.Character.Body.MOVEMENT_STATS.run_Speed;
             inputDirection = thisGlobalUserInput.Keyboard_HorizontalVertical_Input.normalized;
 
-            // The conditional binds first, so running ignores input magnitude: with shift held the
-            // target is runSpeed even with no keys pressed.
-            Movement_Speed = thisGlobalUserInput.LeftShift_Press ? runSpeed : walkSpeed * inputDirection.magnitude;
+            // Both speeds are scaled by the input, so with no direction held the target is 0.
+            Movement_Speed = (thisGlobalUserInput.LeftShift_Press ? runSpeed : walkSpeed) * inputDirection.magnitude;
 
             // Offline play always allows movement; online play needs the user's movement
             // permission.
