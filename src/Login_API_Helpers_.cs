@@ -162,12 +162,13 @@ public class LoginClient : MonoBehaviour
 
     /// <summary>
     /// Connection state is refreshed every frame; while offline, the alert is overwritten each
-    /// frame, which hides any other message.
+    /// frame, which hides any other message, and it is cleared once the connection is up.
     /// </summary>
     public void Update()
     {
         setConnectionSatus();
         if (!isOnlineAndConnected) { loginErrorAlert.text = "Server : Offline"; return; }
+        if (loginErrorAlert.text == "Server : Offline") { loginErrorAlert.text = ""; }
         // The flag stops Enter from sending a login again until a login error clears it, so there
         // is only one request in flight.
         if (Input.GetKeyDown(KeyCode.Return) && !ON_Keyboard_EnterButton_Clicked)

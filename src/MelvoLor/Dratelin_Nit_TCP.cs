@@ -264,11 +264,11 @@ namespace MelvoLor
                         }
                     }
                 }
-                catch (System.IO.IOException e)
+                catch (Exception e) when (e is System.IO.IOException || e is ObjectDisposedException)
                 {
-                    // After a read error both the stream and the client are closed, and
-                    // StreamMessages is cleared so the tracking thread ends. Nothing here
-                    // reconnects.
+                    // After a read error, or a stream closed under the read, both the stream and
+                    // the client are closed, and StreamMessages is cleared so the tracking thread
+                    // ends. Nothing here reconnects.
                     if (stream != null)
                     stream.Close();
                     if (client != null)

@@ -258,10 +258,10 @@ namespace UnityEngine
                 if (t == typeof(string)) { if (v == null) f.SetValue(target, ""); }
                 else if (t.IsArray) { if (v == null) f.SetValue(target, Array.CreateInstance(t.GetElementType(), 0)); }
                 else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) { if (v == null) f.SetValue(target, Activator.CreateInstance(t)); }
-                else if (IsSerializableClassOrStruct(t) && !IsEngine(t))
+                else if (IsSerializableClassOrStruct(t))
                 {
                     if (v == null) v = Activator.CreateInstance(t);
-                    FillDefaults(v, depth + 1);
+                    if (!IsEngine(t)) FillDefaults(v, depth + 1);
                     f.SetValue(target, v);
                 }
             }
