@@ -56,6 +56,8 @@ public abstract class GameTest : IDisposable
         }
     }
 
+    protected static void Near(Vector3 expected, Vector3 actual) { Assert.True((expected - actual).magnitude < 0.001f, expected + " != " + actual); }
+
     protected static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
     protected static bool Active(string name) { return GameObject.Find(name) != null; }
     protected static Text Alert { get { return LoginClient._Script.loginErrorAlert; } }
