@@ -13,7 +13,7 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    public enum KeyCode { None = 0, Return = 13, Escape = 27, Space = 32, A = 97, D = 100, E = 101, S = 115, W = 119, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276, LeftShift = 304, Mouse0 = 323, Mouse1 = 324, Mouse2 = 325 }
+    public enum KeyCode { None = 0, Return = 13, Escape = 27, A = 97, D = 100, E = 101, S = 115, W = 119, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276, LeftShift = 304, Mouse0 = 323, Mouse1 = 324 }
 
     /// <summary>Key and mouse state, set by the host between frames.</summary>
     public static class Input

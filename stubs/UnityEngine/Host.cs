@@ -309,7 +309,6 @@ namespace UnityEngine
             map[src.transform] = clone.transform;
             clone.transform.localPosition = src.transform.localPosition;
             clone.transform.localRotation = src.transform.localRotation;
-            clone.transform.localScale = src.transform.localScale;
             if (src.transform is RectTransform rect) ((RectTransform)clone.transform).anchoredPosition = rect.anchoredPosition;
             if (parent != null) clone.transform.SetParent(parent, false);
             foreach (Component c in src.components)

@@ -17,6 +17,15 @@ public class WorldOfflineTests : GameTest
 
     static GameObject Player { get { return GameObject.Find("Player"); } }
 
+    /// <summary>Units a second, once 50 frames have let the speed settle.</summary>
+    static float Speed(GameObject go)
+    {
+        Frames(50);
+        Vector3 start = go.transform.position;
+        Frames(50);
+        return (go.transform.position - start).magnitude;
+    }
+
     [Fact]
     public void FreeMovement_WalkRunStop_OnTheFloor_ShiftAloneStill()
     {
@@ -25,22 +34,13 @@ public class WorldOfflineTests : GameTest
         Frames(20);
         Assert.Equal(Vector3.zero, Player.transform.position);
         Run("up LeftShift", "down D");
-        Frames(50);
-        Vector3 start = Player.transform.position;
-        Frames(50);
-        Assert.Equal(1.5f, (Player.transform.position - start).magnitude, 2);
+        Assert.Equal(1.5f, Speed(Player), 2);
         Assert.Equal(90f, Player.transform.eulerAngles.y, 1);
         Run("down LeftShift");
-        Frames(50);
-        start = Player.transform.position;
-        Frames(50);
-        Assert.Equal(4f, (Player.transform.position - start).magnitude, 2);
+        Assert.Equal(4f, Speed(Player), 2);
         Run("up D");
-        Frames(50);
-        start = Player.transform.position;
-        Frames(10);
-        Near(start, Player.transform.position);
-        Assert.Equal(0f, start.y);
+        Assert.Equal(0f, Speed(Player));
+        Assert.Equal(0f, Player.transform.position.y);
     }
 
     [Fact]
@@ -68,15 +68,9 @@ public class WorldOfflineTests : GameTest
         Run("up E", "down W");
         Frames(1);
         Assert.False(animator.GetBool("isInCombat"));
-        Frames(100);
-        Vector3 start = rig.transform.position;
-        Frames(50);
-        Assert.Equal(2f, (rig.transform.position - start).magnitude, 2);
+        Assert.Equal(2f, Speed(rig), 2);
         Run("down LeftShift");
-        Frames(100);
-        start = rig.transform.position;
-        Frames(50);
-        Assert.Equal(3f, (rig.transform.position - start).magnitude, 2);
+        Assert.Equal(3f, Speed(rig), 2);
     }
 
     [Fact]
