@@ -32,7 +32,14 @@ namespace Example
             while (!Host.QuitRequested && !lines.IsCompleted)
             {
                 string line;
-                if (lines.TryTake(out line, 50) && !Commands.Run(line, Console.Out)) break;
+                try
+                {
+                    if (lines.TryTake(out line, 50) && !Commands.Run(line, Console.Out)) break;
+                }
+                catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
+                {
+                    Console.WriteLine("bad command: " + e.Message);
+                }
             }
             Host.Quit();
         }
