@@ -180,10 +180,8 @@ namespace UnityEngine
             {
                 if (enabledValue == value) return;
                 enabledValue = value;
-                if (owner != null && owner.activeInHierarchy && awoken)
-                {
-                    Host.Call(this, value ? "OnEnable" : "OnDisable");
-                }
+                if (value) Host.Awaken(this);
+                else Host.Disable(this);
             }
         }
 
