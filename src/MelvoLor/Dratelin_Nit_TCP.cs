@@ -264,11 +264,12 @@ namespace MelvoLor
                         }
                     }
                 }
-                catch (Exception e) when (e is System.IO.IOException || e is ObjectDisposedException)
+                catch (Exception e) when (e is System.IO.IOException || e is InvalidOperationException)
                 {
-                    // After a read error, or a stream closed under the read, both the stream and
-                    // the client are closed, and StreamMessages is cleared so the tracking thread
-                    // ends. Nothing here reconnects.
+                    // After a read error, or a client or stream closed under the read (closed
+                    // objects throw InvalidOperationException or ObjectDisposedException), both
+                    // the stream and the client are closed, and StreamMessages is cleared so the
+                    // tracking thread ends. Nothing here reconnects.
                     if (stream != null)
                     stream.Close();
                     if (client != null)
