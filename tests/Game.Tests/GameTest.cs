@@ -88,6 +88,14 @@ public abstract class GameTest : IDisposable
         Until(() => Active("PlayButton_"));
     }
 
+    /// <summary>A verified account, then a fresh launch of the game.</summary>
+    protected void ReturningUser(string name)
+    {
+        SignUp(name);
+        Host.Reset();
+        Launch();
+    }
+
     protected void EnterWorldOnline(string name)
     {
         StartServer();
@@ -137,9 +145,3 @@ public sealed class SyncLog : TextWriter
     public override string ToString() { lock (text) return text.ToString(); }
 }
 
-public sealed class Stopper : IDisposable
-{
-    readonly System.Net.Sockets.TcpListener listener;
-    public Stopper(System.Net.Sockets.TcpListener listener) { this.listener = listener; }
-    public void Dispose() { listener.Stop(); }
-}

@@ -66,9 +66,7 @@ public class LauncherTests : GameTest
     public void Register_NameTaken_ServerErrorInRed_FormUsable()
     {
         StartServer();
-        SignUp("ann");
-        Host.Reset();
-        Launch();
+        ReturningUser("ann");
         Register("ann", "other@x.org");
         Until(() => Alert.text == "The user name ann is taken");
         Assert.Equal(Color.red, Alert.color);
@@ -126,9 +124,7 @@ public class LauncherTests : GameTest
     public void Login_ByEnter_AfterAFailedCheck_Succeeds()
     {
         StartServer();
-        SignUp("ann");
-        Host.Reset();
-        Launch();
+        ReturningUser("ann");
         Run("type loginUserPassword_InputField 123", "down Return");
         Frames(1);
         Assert.Equal("Your User Password Needs to Be at least 5 characters in length", Alert.text);
@@ -144,9 +140,7 @@ public class LauncherTests : GameTest
     public void Login_BadCredentials_RedError_FieldsUsable_ResetShown_ResetRequested()
     {
         StartServer();
-        SignUp("ann");
-        Host.Reset();
-        Launch();
+        ReturningUser("ann");
         Run("type loginUserPassword_InputField wrong1", "click LoginButton_");
         Until(() => Alert.text == "Wrong password");
         Assert.Equal(Color.red, Alert.color);
@@ -162,9 +156,7 @@ public class LauncherTests : GameTest
     public void RememberMe_NextLaunchFillsNameAndEmail()
     {
         StartServer();
-        SignUp("ann");
-        Host.Reset();
-        Launch();
+        ReturningUser("ann");
         Assert.Equal("ann", LoginClient._Script.loginUserName_InputField.text);
         Assert.Equal("ann@x.org", LoginClient._Script.loginUserEmail_InputField.text);
     }
@@ -204,7 +196,7 @@ public class LauncherTests : GameTest
     [Fact]
     public void Replies_DispatchByEventAndDataType_UnknownIgnored()
     {
-        using var _ = new Stopper(FakeServer("{\"event_name\":\"Login\",\"data_type\":\"Other\",\"Error\":\"x\"}",
+        using var _ = (FakeServer("{\"event_name\":\"Login\",\"data_type\":\"Other\",\"Error\":\"x\"}",
             "{\"event_name\":\"Login\",\"Error\":\"y\"}", "{\"event_name\":\"Other\",\"data_type\":\"Login_Error\",\"Error\":\"z\"}",
             "{\"event_name\":\"Login\",\"data_type\":\"Login_Error\",\"Error\":\"bad\",\"result\":\"wins\"}"));
         Host.LoadScene("Launcher");

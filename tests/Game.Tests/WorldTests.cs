@@ -100,7 +100,7 @@ public class WorldOnlineTests : GameTest
     [Fact]
     public void HackDetected_WarningLogged_ApplicationQuits()
     {
-        using var _ = new Stopper(FakeServer("{\"event_name\":\"hack_detected\",\"Warning\":\"speed hack\"}"));
+        using var _ = (FakeServer("{\"event_name\":\"hack_detected\",\"Warning\":\"speed hack\"}"));
         Host.LoadScene("Launcher");
         Until(() => Host.QuitRequested);
         Assert.Contains("ERROR: speed hack", Log.ToString());
