@@ -42,7 +42,7 @@ public class Armor_Equipment_Template_Class
 /// <summary>
 /// Defensive ratings for a piece of armour, plus a resistance increase and an optional enchantment.
 /// </summary>
-[SerializeField]
+[System.Serializable]
 public class HEAD_EQUIPMENT_STATS
 {
     public float DEFENCE;                 // Defence Rating

@@ -20,9 +20,9 @@ namespace MelvoLor
         /// </summary>
         public void Prepare_Messaging_Channel(string IpAddress , int port)
         {
-            // IPAddress.Parse accepts only a literal address, not a host name, and throws
-            // FormatException on anything else.
-            iP        = IPAddress.Parse(IpAddress);
+            // A literal address is taken as it is, and a host name is looked up, as TcpClient
+            // does; the socket sends over IPv4, so the first IPv4 address is used.
+            iP        = Array.Find(Dns.GetHostAddresses(IpAddress), a => a.AddressFamily == AddressFamily.InterNetwork);
             _EndPoint = new IPEndPoint(iP , port);
         }
 
@@ -35,14 +35,22 @@ namespace MelvoLor
             {
                 // ASCII encoding replaces every non-ASCII character with '?'.
                 byte[] messageBytes = Encoding.ASCII.GetBytes(message);
-                // Prepare_Messaging_Channel must run first so _EndPoint is set. Only a
-                // SocketException is caught and logged.
+                // Prepare_Messaging_Channel must run first so _EndPoint is set; before that,
+                // SendTo throws ArgumentNullException, which is logged like a socket error.
                 Hermes.SendTo(messageBytes , _EndPoint);
             }
-            catch (SocketException e)
+            catch (Exception e) when (e is SocketException || e is ArgumentNullException)
             {
                 Debug.Log(e);
             }
+        }
+
+        /// <summary>
+        /// Closes The Socket
+        /// </summary>
+        public void Close()
+        {
+            Hermes.Close();
         }
     }
 }

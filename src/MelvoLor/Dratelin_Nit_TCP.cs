@@ -22,16 +22,17 @@ namespace MelvoLor
 
         /// <summary>
         /// There is one queue, keyed by prefabID. It is created only after the first successful
-        /// connection, and the reader enqueues only while the key exists.
+        /// connection, and the reader enqueues only while the key exists. The connecting, reading
+        /// and main threads all use it, each under a lock on the dictionary.
         /// </summary>
         Dictionary<int, Queue<DratelinNetEvent>> NetworkEvent_Pool_Dictionary = new Dictionary<int, Queue<DratelinNetEvent>>();
 
-        [SerializeField] private string NetID { get; set; }
+        [field: SerializeField] private string NetID { get; set; }
 
 
         /// <summary>
-        /// Counts the refused attempts that remain. Starting from 5 with the loop running while it
-        /// is at least 0, six refusals end the loop. A successful connection resets it to 5.
+        /// Counts the failed attempts that remain. Starting from 5 with the loop running while it
+        /// is at least 0, six failures end the loop. A successful connection resets it to 5.
         /// </summary>
         [SerializeField, ReadOnly_Utility] private  int    timeOut         = 5;
 
@@ -44,11 +45,22 @@ namespace MelvoLor
         Dratelin_Net_HermesMessenger UDP_Hermes = new Dratelin_Net_HermesMessenger();
 
          /// <summary>
-         /// One Read fills at most 256 bytes, and each read is parsed as one complete JSON message.
+         /// One Read fills at most 256 bytes. Messages arrive back to back with no separator, so a
+         /// read may hold part of a message or several: the decoded text is kept in
+         /// pendingPacketData until a whole JSON object can be taken off its front.
          /// </summary>
          byte[] incomingPacketBytesBuffer = new byte[256];
 
+         Decoder incomingPacketDecoder = Encoding.UTF8.GetDecoder();
+
+         string pendingPacketData = string.Empty;
+
          string InComingPacketData = string.Empty;
+
+         /// <summary>
+         /// Set by the reading thread when the server reports a hack, so that the main thread quits.
+         /// </summary>
+         bool quit_Requested;
 
         [SerializeField, ReadOnly_Utility]
         public bool connected;
@@ -69,7 +81,7 @@ namespace MelvoLor
         {
 
             // The first enabled instance becomes _Script, and any later instance disables itself.
-            if (_Script == null)
+            if (_Script == null || _Script == this)
             {
                 _Script = this;
             }
@@ -91,8 +103,13 @@ namespace MelvoLor
         private void FixedUpdate()
         {
             {
+                if (quit_Requested)
+                {
+                    Application.Quit();
+                }
                 // At most one event is dispatched per physics step, so a burst of N events takes N
                 // fixed steps to deliver.
+                lock (NetworkEvent_Pool_Dictionary)
                 if (NetworkEvent_Pool_Dictionary.ContainsKey(prefabID) && NetworkEvent_Pool_Dictionary[prefabID].Count > 0)
                 {
                     var @event = NetworkEvent_Pool_Dictionary[prefabID].Dequeue();
@@ -152,13 +169,10 @@ namespace MelvoLor
                 }
                 catch (SocketException e_1)
                 {
-                    // Only refused connections use up an attempt. Any other socket error retries
-                    // without changing timeOut.
-                    if (e_1.SocketErrorCode == SocketError.ConnectionRefused)
-                    {
-                        timeOut -= 1;
-                        Debug.Log("[Connection Failed]---[Error]==>" + e_1.Message);
-                    }
+                    // Every socket error, a refused connection or an unreachable host alike, uses
+                    // up an attempt.
+                    timeOut -= 1;
+                    Debug.Log("[Connection Failed]---[Error]==>" + e_1.Message);
                 }
                 catch (System.TimeoutException e_2)
                 {
@@ -176,6 +190,7 @@ namespace MelvoLor
 
                         // The queue is created only once, so reconnecting keeps any events already
                         // queued.
+                        lock (NetworkEvent_Pool_Dictionary)
                         if (!NetworkEvent_Pool_Dictionary.ContainsKey(prefabID))
                         {
                             NetworkEvent_Pool_Dictionary.Add(prefabID , new Queue<DratelinNetEvent>());
@@ -200,12 +215,13 @@ namespace MelvoLor
         void Track_Connect()
         {
             // The outer loop keeps calling the read loop until StreamMessages is cleared. While
-            // connected is false, each call returns at once.
+            // connected is false, each call returns at once, so it waits a little between calls.
             Thread thread_1 = new Thread(() =>
             {
                 while (StreamMessages)
                 {
                     Track_Connection_Thread();
+                    Thread.Sleep(10);
                 }
             });
 
@@ -220,14 +236,18 @@ namespace MelvoLor
                 {
                     stream = client.GetStream();
 
-                    // Read blocks until data arrives. A return of 0 gives an empty string, which
-                    // is not parsed.
+                    // Read blocks until data arrives. A return of 0 means the server closed the
+                    // connection, which ends the loop as a read error does.
                     int length = stream.Read(incomingPacketBytesBuffer , 0 , incomingPacketBytesBuffer.Length);
+                    if (length == 0) throw new System.IO.IOException("The server closed the connection");
 
-                    InComingPacketData = Encoding.UTF8.GetString(incomingPacketBytesBuffer , 0 , length);
+                    // The decoder keeps a character split between two reads for the next one.
+                    char[] chars = new char[incomingPacketDecoder.GetCharCount(incomingPacketBytesBuffer , 0 , length)];
+                    incomingPacketDecoder.GetChars(incomingPacketBytesBuffer , 0 , length , chars , 0);
+                    pendingPacketData += new string(chars);
 
-                   
-                    if (InComingPacketData != string.Empty)
+                    // Each whole message received so far is parsed on its own.
+                    while ((InComingPacketData = Take_Message()) != string.Empty)
                     {
                         var jsData   = new JSONObject(InComingPacketData);
 
@@ -235,15 +255,15 @@ namespace MelvoLor
 
                         if (jsData["event_name"] != null)
                         {
-                            // A hack_detected event logs its Warning text, if any, and quits the
-                            // application.
+                            // A hack_detected event logs its Warning text, if any, and has the main
+                            // thread quit the application.
                             if (jsData["event_name"].str == "hack_detected")
                             {
-                                if (jsData["Warning"].str != null)
+                                if (jsData["Warning"] != null && jsData["Warning"].str != null)
                                 {
                                     Debug.LogError(jsData["Warning"].str);
                                 }
-                                Application.Quit();
+                                quit_Requested = true;
                             }
 
                             netEvent.event_name = jsData["event_name"].str;
@@ -258,6 +278,7 @@ namespace MelvoLor
                         // copied above by calling data().
                         netEvent.RawData = InComingPacketData;
 
+                        lock (NetworkEvent_Pool_Dictionary)
                         if (NetworkEvent_Pool_Dictionary.ContainsKey(prefabID))
                         {
                             NetworkEvent_Pool_Dictionary[prefabID].Enqueue(netEvent);
@@ -283,6 +304,35 @@ namespace MelvoLor
 
                 }
             }
+        }
+
+        /// <summary>
+        /// Takes the first whole JSON object off the front of pendingPacketData, or returns an empty
+        /// string while none has fully arrived. Braces inside strings are not counted.
+        /// </summary>
+        string Take_Message()
+        {
+            int depth = 0;
+            bool inString = false, escaped = false;
+            for (int i = 0; i < pendingPacketData.Length; i++)
+            {
+                char c = pendingPacketData[i];
+                if (inString)
+                {
+                    if (escaped) escaped = false;
+                    else if (c == '\\') escaped = true;
+                    else if (c == '"') inString = false;
+                }
+                else if (c == '"') inString = true;
+                else if (c == '{') depth++;
+                else if (c == '}' && --depth == 0)
+                {
+                    string message = pendingPacketData.Substring(0 , i + 1);
+                    pendingPacketData = pendingPacketData.Substring(i + 1);
+                    return message;
+                }
+            }
+            return string.Empty;
         }
 
         #endregion
@@ -338,11 +388,12 @@ namespace MelvoLor
 
         private void OnApplicationQuit()
         {
-            // Closes both sockets and clears both flags so the background loops stop.
+            // Closes the three sockets and clears both flags so the background loops stop.
             if (stream != null)
                 stream.Close();
             if (client != null)
                 client.Close();
+            UDP_Hermes.Close();
             connected = false;
             StreamMessages = false;
         }

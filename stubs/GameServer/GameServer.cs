@@ -15,7 +15,6 @@ public sealed class GameServer
         public TcpClient Tcp;
         public Account User;
         public bool InWorld;
-        public DateTime LastSend;
     }
 
     readonly TextWriter log;
@@ -184,12 +183,10 @@ public sealed class GameServer
         }
     }
 
-    /// <summary>One message a write; two to the same client go a short pause apart, so that no read holds two.</summary>
+    /// <summary>One message a write, back to back with no separator.</summary>
     void Send(Client c, JsonObject message)
     {
         string text = message.ToJsonString();
-        TimeSpan wait = c.LastSend + TimeSpan.FromMilliseconds(150) - DateTime.UtcNow;
-        if (wait > TimeSpan.Zero) Thread.Sleep(wait);
         try
         {
             byte[] bytes = Encoding.UTF8.GetBytes(text);
@@ -197,7 +194,6 @@ public sealed class GameServer
             log.WriteLine("send to " + c.Tcp.Client.RemoteEndPoint + ": " + text);
         }
         catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is InvalidOperationException) { }
-        c.LastSend = DateTime.UtcNow;
     }
 
     public static void Main(string[] args)

@@ -176,7 +176,7 @@ namespace UnityEngine
         }
     }
 
-    [AttributeUsage(AttributeTargets.All)] public sealed class SerializeField : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 
     public abstract class PropertyAttribute : Attribute { public int order { get; set; } }
     public sealed class HeaderAttribute : PropertyAttribute { public readonly string header; public HeaderAttribute(string header) { this.header = header; } }

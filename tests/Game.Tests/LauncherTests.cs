@@ -31,6 +31,16 @@ public class LauncherTests : GameTest
     }
 
     [Fact]
+    public void ServerClosesTheConnection_OfflineAgain()
+    {
+        using var _ = FakeServer();
+        Host.LoadScene("Launcher");
+        Until(() => Dratelin_Net_TCP._Script.connected);
+        Until(() => Alert.text == "Server : Offline", 6000);
+        Assert.Equal(Color.red, Get<Image>("ConnectionStatus").color);
+    }
+
+    [Fact]
     public void Register_ShowsTokenFormWithServerText()
     {
         StartServer();

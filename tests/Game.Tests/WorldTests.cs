@@ -98,11 +98,20 @@ public class WorldOnlineTests : GameTest
     }
 
     [Fact]
-    public void HackDetected_WarningLogged_ApplicationQuits()
+    public void HackDetected_WarningLogged_ApplicationQuits_AfterALongReplyInTheSameRead()
     {
-        using var _ = (FakeServer("{\"event_name\":\"hack_detected\",\"Warning\":\"speed hack\"}"));
+        string error = new string('x', 300);
+        using var _ = (FakeServer("{\"event_name\":\"Login\",\"data_type\":\"Login_Error\",\"Error\":\"" + error + "\"}{\"event_name\":\"hack_detected\",\"Warning\":\"speed hack\"}"));
+        Host.LoadScene("Launcher");
+        Until(() => Host.QuitRequested && Alert.text == error);
+        Assert.Contains("ERROR: speed hack", Log.ToString());
+    }
+
+    [Fact]
+    public void HackDetected_WithoutWarning_StillQuits()
+    {
+        using var _ = (FakeServer("{\"event_name\":\"hack_detected\"}"));
         Host.LoadScene("Launcher");
         Until(() => Host.QuitRequested);
-        Assert.Contains("ERROR: speed hack", Log.ToString());
     }
 }
