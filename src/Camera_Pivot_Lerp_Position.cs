@@ -7,7 +7,7 @@ using UnityEngine;
 [DisallowMultipleComponent]
 public class Camera_Pivot_Lerp_Position : MonoBehaviour
 {
-    public Vector2 startPosition;
+    public Vector3 startPosition;
 
     /// <summary>
     /// Meant to be called once per frame by the owner, since nothing here calls it repeatedly.
@@ -21,9 +21,10 @@ public class Camera_Pivot_Lerp_Position : MonoBehaviour
 
     public Vector3 Lerp(Vector3 startPosition, Vector3 endPosition, float endPositionAfterLerp_startpoisitionis0_endpositionis1, float lerpTime)
     {
-        // Vector3.Lerp clamps t to between 0 and 1, so any ratio at 1 or above returns
-        // endPosition.
-        float timeElapsed = Time.time / lerpTime;
+        // Each call starts a move from where the pivot is, so the ratio is the time since the last
+        // call: each frame the pivot closes deltaTime / lerpTime of the gap. Vector3.Lerp clamps t
+        // to between 0 and 1, so a frame as long as lerpTime returns endPosition.
+        float timeElapsed = Time.deltaTime / lerpTime;
 
         return Vector3.Lerp(startPosition, endPosition, timeElapsed);
     }

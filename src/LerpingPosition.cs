@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class LerpingPosition : MonoBehaviour
 {
-    public Vector2 startPosition;
+    public Vector3 startPosition;
 
 
     /// <summary>
@@ -21,8 +21,9 @@ public class LerpingPosition : MonoBehaviour
 
     public Vector3 Lerp(Vector3 startPosition, Vector3 endPosition, float endPositionAfterLerp_startpoisitionis0_endpositionis1, float lerpTime)
     {
-
-        float timeElapsed = Time.time / lerpTime;
+        // Each call starts a move from where the object is, so the ratio is the time since the last
+        // call.
+        float timeElapsed = Time.deltaTime / lerpTime;
 
         return Vector3.Lerp(startPosition, endPosition, timeElapsed);
     }

@@ -16,13 +16,13 @@ namespace _CalnoNex_NeverRage
 
         void OnEnable()
         {
-            if (_Script == null)
+            if (_Script == null || _Script == this)
             {
                 _Script = this;
             }
             else
             {
-                Destroy(_Script);
+                Destroy(this);
             }
         }
 

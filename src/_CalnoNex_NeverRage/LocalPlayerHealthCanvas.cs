@@ -15,13 +15,13 @@ namespace _CalnoNex_NeverRage
 
         private void OnEnable()
         {
-            if (_Script == null)
+            if (_Script == null || _Script == this)
             {
                 _Script = this;
             }
             else
             {
-                Destroy(_Script);
+                Destroy(this);
             }
         }
 

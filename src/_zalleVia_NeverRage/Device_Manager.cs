@@ -31,7 +31,7 @@ namespace _zalleVia_NeverRage
         {
             // The first enabled manager claims the static reference. Any later copy disables
             // itself so only one drives the session.
-            if (_Script == null)
+            if (_Script == null || _Script == this)
             { 
                 _Script = this; }
             else { enabled = false; return; }

@@ -91,8 +91,9 @@ namespace _zalleVia_NeverRage
                         float targetRotation = (Mathf.Atan2(inputDir.x * 0.5f, 0) * Mathf.Rad2Deg * -0.2f) + cameraT.eulerAngles.y;
                         transform.eulerAngles = Vector3.up * Mathf.SmoothDampAngle(transform.eulerAngles.y, targetRotation, ref turnSmoothVelocity, turnSmoothTime);
                         // currentSpeed is only updated out of combat, so combat moves use whatever
-                        // speed was left when combat began.
-                        transform.Translate(transform.forward * currentSpeed * Time.deltaTime, Space.World);
+                        // speed was left when combat began. The jog is backward, facing the camera's
+                        // heading.
+                        transform.Translate(-transform.forward * currentSpeed * Time.deltaTime, Space.World);
                     }
 
                     JogBack = true;

@@ -20,7 +20,7 @@ namespace _zalleVia_NeverRage
             {
                 // The bar faces the same way as the camera rather than toward it, so it reads
                 // unmirrored and stays parallel to the screen. Its up axis follows camera roll.
-                transform.LookAt(transform.position + Camera.main.gameObject.transform.rotation * Vector3.back,
+                transform.LookAt(transform.position + Camera.main.gameObject.transform.rotation * Vector3.forward,
                                     Camera.main.gameObject.transform.rotation * Vector3.up);
             }
             

@@ -12,7 +12,7 @@ namespace _zalleVia_NeverRage
         public GameObject DeviceUserMeshContainer;
         void OnEnable()
         {
-            if (_Script == null)
+            if (_Script == null || _Script == this)
             {
                 _Script = this;
             }

@@ -10,14 +10,15 @@ namespace _zalleVia_NeverRage
 
         void OnEnable()
         {
-            // The first enabled container becomes the shared reference for node lookups.
-            if (_Script == null)
+            // The first enabled container becomes the shared reference for node lookups, and a
+            // later one is destroyed.
+            if (_Script == null || _Script == this)
             {
                 _Script = this;
                 return;
             }
 
-            Destroy(_Script);
+            Destroy(this);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace _zalleVia_NeverRage
         [ReadOnly_Utility]
         public float yInput;
         [ReadOnly_Utility]
-        public Vector2 clamp_Pitch_Min_Max_Angle;
+        public Vector2 clamp_Pitch_Min_Max_Angle = new Vector2(-80, 80);
         [ReadOnly_Utility]
         public Vector3 cameraLook_targetPosition;
         #endregion
@@ -64,13 +64,14 @@ namespace _zalleVia_NeverRage
             //Update pivot lerp to target position
             pivot_Lerp_Position._Update_Lerper(cameraLook_targetPosition, .1f);
 
-            // This compares distances from the world origin, not the gap between the two points.
-            // For example, a pivot at magnitude 5 and a target at 6 gives -1, so input applies.
-            if (this.transform.position.magnitude - cameraLook_targetPosition.magnitude <= 0)
+            // Input applies once the pivot has reached its target, to within the engine's equality.
+            if (this.transform.position == cameraLook_targetPosition)
             {
-                // Mouse deltas accumulate with no bound applied here.
+                // Yaw accumulates with no bound; pitch, which is minus yInput, is held within
+                // clamp_Pitch_Min_Max_Angle so the camera never turns over.
                 xInput += input.MouseInput.x * input.Mouse_Input_Sensitivity.x;
                 yInput += input.MouseInput.y * input.Mouse_Input_Sensitivity.y;
+                yInput = -Mathf.Clamp(-yInput, clamp_Pitch_Min_Max_Angle.x, clamp_Pitch_Min_Max_Angle.y);
                 // Vertical input becomes negative pitch and horizontal input becomes yaw. Roll
                 // stays 0.
                 Vector3 target_Angles = new Vector3(-yInput, xInput);

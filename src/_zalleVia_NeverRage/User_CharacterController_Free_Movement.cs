@@ -87,7 +87,7 @@ namespace _zalleVia_NeverRage
 
             if (canMove)
             {
-                // Gravity builds while airborne and is zeroed once it passes -100; with gravity
+                // Gravity builds while airborne and is held at -100 once it passes it; with gravity
                 // -20 that takes about 5 seconds of falling.
                 if (characterController.isGrounded)
                 {
@@ -99,7 +99,7 @@ namespace _zalleVia_NeverRage
                 }
                 else
                 {
-                    Y_Axis_Gravity = 0f;
+                    Y_Axis_Gravity = -100f;
                 }
 
                 _Move();

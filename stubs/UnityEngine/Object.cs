@@ -171,7 +171,7 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         bool enabledValue = true;
-        internal bool awoken, started, onEnableCalled;
+        [NonSerialized] internal bool awoken, started, onEnableCalled;
 
         public bool enabled
         {

@@ -71,6 +71,16 @@ public class WorldOfflineTests : GameTest
         Assert.Equal(2f, Speed(rig), 2);
         Run("down LeftShift");
         Assert.Equal(3f, Speed(rig), 2);
+
+        // Back in combat, S jogs backward.
+        Run("down E");
+        Frames(1);
+        Run("up E");
+        Frames(1);
+        Run("up W", "down S");
+        float z = rig.transform.position.z;
+        Frames(10);
+        Assert.True(rig.transform.position.z < z);
     }
 
     [Fact]
@@ -100,7 +110,7 @@ public class WorldOfflineTests : GameTest
         Run("mouse 40 -20");
         Frames(2);
         Transform bar = Player.GetComponentInChildren<MiniHealthCanvas>().transform;
-        Near(-Camera.main.transform.forward, bar.forward);
+        Near(Camera.main.transform.forward, bar.forward);
     }
 
     [Fact]
@@ -115,6 +125,12 @@ public class WorldOfflineTests : GameTest
         Assert.Equal(new Vector2(60, 0), item.GetComponent<RectTransform>().anchoredPosition);
         Assert.Equal(1f, group.alpha);
         Assert.True(group.blocksRaycasts);
+
+        Inventory first = Inventory._Script;
+        UnityEngine.Object.Instantiate(first.gameObject);
+        Frames(1);
+        Assert.Same(first, Inventory._Script);
+        Assert.True(first != null);
     }
 
     [Fact]
@@ -139,6 +155,15 @@ public class WorldOfflineTests : GameTest
         ai.transform.position = new Vector3(9.3f, 0, 6.2f);
         Frames(1);
         Assert.False(animator.GetBool("isPatroling"));
+
+        // The container stays through a disable and enable, and a second one goes instead.
+        NodeContainer first = NodeContainer._Script;
+        first.enabled = false;
+        first.enabled = true;
+        UnityEngine.Object.Instantiate(first.gameObject);
+        Frames(1);
+        Assert.Same(first, NodeContainer._Script);
+        Assert.True(first != null);
     }
 
     [Fact]
@@ -158,6 +183,13 @@ public class WorldOfflineTests : GameTest
         Assert.True(health.HealthBar_UiPanel.activeSelf);
         health.HideHealthUi();
         Assert.False(health.HealthBar_UiPanel.activeSelf);
+
+        health.enabled = false;
+        health.enabled = true;
+        UnityEngine.Object.Instantiate(health.gameObject);
+        Frames(1);
+        Assert.Same(health, LocalPlayerHealthCanvas._Script);
+        Assert.True(health != null);
     }
 
     [Fact]

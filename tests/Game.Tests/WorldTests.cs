@@ -68,6 +68,24 @@ public class WorldOnlineTests : GameTest
         Assert.Equal(10f, pivot.eulerAngles.x, 3);
         Assert.Equal(30f, pivot.eulerAngles.y, 3);
         Near(GameObject.Find("ann").transform.position + Vector3.up, pivot.position);
+        Run("mouse 0 -200");
+        Frames(1);
+        Assert.Equal(80f, pivot.eulerAngles.x, 3);
+        Assert.Equal(30f, pivot.eulerAngles.y, 3);
+
+        // Off its target, away from the origin, the pivot eases back a fifth of the gap a frame,
+        // keeping its depth, and the mouse turns it once it is there.
+        Transform user = GameObject.Find("ann").transform;
+        user.position = new Vector3(2, 0, 5);
+        Frames(1);
+        Near(user.position + Vector3.up, pivot.position);
+        pivot.position = user.position + Vector3.up + Vector3.forward;
+        Frames(1);
+        Near(user.position + Vector3.up + Vector3.forward * 0.8f, pivot.position);
+        Frames(100);
+        Run("mouse 20 0");
+        Frames(1);
+        Assert.Equal(50f, pivot.eulerAngles.y, 3);
     }
 
     [Fact]
