@@ -392,6 +392,10 @@ public class LoginClient : MonoBehaviour
     /// </summary>
     public void OnClick_Send_UserEmail_Verification_Token()
     {
+        if (!isOnlineAndConnected || Dratelin_Net_TCP._Script == null)
+        {
+            return;
+        }
         if (ReturnButton_.activeInHierarchy)
         {
             ReturnButton_.GetComponent<Button>().interactable = false;
@@ -408,8 +412,6 @@ public class LoginClient : MonoBehaviour
         account_Verification_Token_Template = new UserAccount_Verification_Token_Template();
         account_Verification_Token_Template.event_name = "Account_Verification_Token";
         account_Verification_Token_Template.token = emailVerification_Token_InputField.text;
-        // Emits without the connection checks used by the other handlers, so this assumes the TCP
-        // script still exists.
         Dratelin_Net_TCP._Script.Emit(account_Verification_Token_Template);
         loginErrorAlert.color = Color.white;
         loginErrorAlert.text = "verifying token";
