@@ -239,7 +239,7 @@ namespace MelvoLor
                     // Read blocks until data arrives. A return of 0 means the server closed the
                     // connection, which ends the loop as a read error does.
                     int length = stream.Read(incomingPacketBytesBuffer , 0 , incomingPacketBytesBuffer.Length);
-                    if (length == 0) throw new System.IO.IOException("The server closed the connection");
+                    if (length == 0) throw new System.IO.IOException("The connection was closed");
 
                     // The decoder keeps a character split between two reads for the next one.
                     char[] chars = new char[incomingPacketDecoder.GetCharCount(incomingPacketBytesBuffer , 0 , length)];
