@@ -236,8 +236,8 @@ namespace MelvoLor
                 {
                     stream = client.GetStream();
 
-                    // Read blocks until data arrives. A return of 0 means the server closed the
-                    // connection, which ends the loop as a read error does.
+                    // Read blocks until data arrives. A return of 0 means the connection was
+                    // closed, which ends the loop as a read error does.
                     int length = stream.Read(incomingPacketBytesBuffer , 0 , incomingPacketBytesBuffer.Length);
                     if (length == 0) throw new System.IO.IOException("The connection was closed");
 
