@@ -26,6 +26,17 @@ public class WorldOfflineTests : GameTest
         return (go.transform.position - start).magnitude;
     }
 
+    /// <summary>The registered instance stays through a disable and enable, and a second copy goes instead.</summary>
+    static void KeepsTheRegisteredOne<T>(T first, Func<T> registered) where T : Behaviour
+    {
+        first.enabled = false;
+        first.enabled = true;
+        UnityEngine.Object.Instantiate(first.gameObject);
+        Frames(1);
+        Assert.Same(first, registered());
+        Assert.True(first != null);
+    }
+
     [Fact]
     public void FreeMovement_WalkRunStop_OnTheFloor_ShiftAloneStill()
     {
@@ -125,12 +136,7 @@ public class WorldOfflineTests : GameTest
         Assert.Equal(new Vector2(60, 0), item.GetComponent<RectTransform>().anchoredPosition);
         Assert.Equal(1f, group.alpha);
         Assert.True(group.blocksRaycasts);
-
-        Inventory first = Inventory._Script;
-        UnityEngine.Object.Instantiate(first.gameObject);
-        Frames(1);
-        Assert.Same(first, Inventory._Script);
-        Assert.True(first != null);
+        KeepsTheRegisteredOne(Inventory._Script, () => Inventory._Script);
     }
 
     [Fact]
@@ -155,15 +161,7 @@ public class WorldOfflineTests : GameTest
         ai.transform.position = new Vector3(9.3f, 0, 6.2f);
         Frames(1);
         Assert.False(animator.GetBool("isPatroling"));
-
-        // The container stays through a disable and enable, and a second one goes instead.
-        NodeContainer first = NodeContainer._Script;
-        first.enabled = false;
-        first.enabled = true;
-        UnityEngine.Object.Instantiate(first.gameObject);
-        Frames(1);
-        Assert.Same(first, NodeContainer._Script);
-        Assert.True(first != null);
+        KeepsTheRegisteredOne(NodeContainer._Script, () => NodeContainer._Script);
     }
 
     [Fact]
@@ -183,13 +181,7 @@ public class WorldOfflineTests : GameTest
         Assert.True(health.HealthBar_UiPanel.activeSelf);
         health.HideHealthUi();
         Assert.False(health.HealthBar_UiPanel.activeSelf);
-
-        health.enabled = false;
-        health.enabled = true;
-        UnityEngine.Object.Instantiate(health.gameObject);
-        Frames(1);
-        Assert.Same(health, LocalPlayerHealthCanvas._Script);
-        Assert.True(health != null);
+        KeepsTheRegisteredOne(health, () => LocalPlayerHealthCanvas._Script);
     }
 
     [Fact]
