@@ -137,12 +137,12 @@ namespace MelvoLor
         {
             // The TcpClient(host, port) constructor blocks until it connects or fails, so
             // connecting runs off the main thread.
-            Thread thread_1 = new Thread(() =>
+            Thread connectThread = new Thread(() =>
             {
                 Start_Connection_Thread();
                 Thread.Sleep(2000);
             });
-            thread_1.Start();
+            connectThread.Start();
         }
 
         /// <summary>
@@ -163,18 +163,18 @@ namespace MelvoLor
                         Connect_UDP_Hermes(Address , port);
                     }
                 }
-                catch (ArgumentNullException e_0)
+                catch (ArgumentNullException e)
                 {
-                    Debug.Log("[Invalid Null Value]===>" + e_0);
+                    Debug.Log("[Invalid Null Value]===>" + e);
                 }
-                catch (SocketException e_1)
+                catch (SocketException e)
                 {
                     // Every socket error, a refused connection or an unreachable host alike, uses
                     // up an attempt.
                     timeOut -= 1;
-                    Debug.Log("[Connection Failed]---[Error]==>" + e_1.Message);
+                    Debug.Log("[Connection Failed]---[Error]==>" + e.Message);
                 }
-                catch (System.TimeoutException e_2)
+                catch (System.TimeoutException)
                 {
                     Debug.Log("[TimeOut]==> Reconnecting...");
                 }
@@ -216,7 +216,7 @@ namespace MelvoLor
         {
             // The outer loop keeps calling the read loop until StreamMessages is cleared. While
             // connected is false, each call returns at once, so it waits a little between calls.
-            Thread thread_1 = new Thread(() =>
+            Thread trackThread = new Thread(() =>
             {
                 while (StreamMessages)
                 {
@@ -225,7 +225,7 @@ namespace MelvoLor
                 }
             });
 
-            thread_1.Start();
+            trackThread.Start();
         }
 
         async void Track_Connection_Thread()
