@@ -116,10 +116,8 @@ public class LoginClient : MonoBehaviour
 
     public void Awake()
     {
-        bool fullscreen = true;
-        // The third argument is the fullscreen flag, so passing !fullscreen opens a 1080x820
-        // window.
-        Screen.SetResolution(1080,820, !fullscreen);
+        // Opens a 1080x820 window, not full screen.
+        Screen.SetResolution(1080,820, fullscreen: false);
     }
 
     /// <summary>
